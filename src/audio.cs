@@ -14,9 +14,10 @@ public class audio : MonoBehaviour
 
     public void playaudio(string clipname, float volum)
     {
-        // Adds a new AudioSource on every call, each kept on this object.
-        AudioSource a = gameObject.AddComponent<AudioSource>();
-        a.volume *= volum;
+        // One AudioSource on this object serves every call.
+        AudioSource a = GetComponent<AudioSource>();
+        if (a == null) a = gameObject.AddComponent<AudioSource>();
+        a.volume = volum;
         a.PlayOneShot((AudioClip)Resources.Load("sound/" + clipname, typeof(AudioClip)));
     }
 }

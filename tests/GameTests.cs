@@ -61,6 +61,7 @@ public class GameTests
         Play("space\ndiem\nwall");
         Assert.Equal("1", Example.score.text);
         Assert.Equal((1, 1), (Count("diem"), Count("chet")));
+        Assert.Single(SoundCon.instance.gameObject.components.OfType<AudioSource>());
         Assert.Equal(1, Time.timeScale);
     }
 
