@@ -29,10 +29,10 @@ public class tinhdiem : MonoBehaviour
         }
     }
 
-    void OnTriggerEnter2D(Collider2D tinhdiem)
+    void OnTriggerEnter2D(Collider2D other)
     {
         // Scores on trigger zones tagged "diem".
-        if (tinhdiem.gameObject.tag == "diem")
+        if (other.gameObject.tag == "diem")
         {
             point++;
             points.text = point.ToString();
